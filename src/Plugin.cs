@@ -40,9 +40,6 @@ namespace SkillXPDisplay {
             t.enableWordWrapping = false;
 
             RectTransform rt = go.transform as RectTransform;
-            RectTransform parentRt = parent as RectTransform;
-            float barWidth = parentRt != null ? parentRt.rect.width : 400f;
-
             rt.anchorMin = new Vector2(1f, 0f);
             rt.anchorMax = new Vector2(1f, 1f);
             rt.pivot = new Vector2(1f, 0.5f);

@@ -54,10 +54,7 @@ namespace UnityEngine {
 
     public class RectTransform : Transform {
         public Vector2 anchorMin, anchorMax, pivot, sizeDelta, anchoredPosition;
-        public Rect rect;
     }
-
-    public struct Rect { public float width; }
 
     public struct Vector2 { public Vector2(float x, float y) { } }
 
