@@ -51,7 +51,7 @@ namespace SkillXPDisplay {
 
         private static void Postfix(SkillsDialog __instance, Player player) {
             List<Skills.Skill> skillList = player.GetSkills().GetSkillList();
-            List<UnityEngine.GameObject> elements = (List<UnityEngine.GameObject>)f_elements.GetValue(__instance);
+            List<GameObject> elements = (List<GameObject>)f_elements.GetValue(__instance);
             if (skillList == null || elements == null) return;
 
             int count = skillList.Count;
